@@ -1,0 +1,57 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScoreCounter : MonoBehaviour {
+
+   
+	private string totalScore;
+    public static string scoreText;
+    public static float scoreCounter = 0;
+    public float howMuchToAdd = 0.3f;
+    string theWordScore = "Score: ";
+    public static bool unpaused;
+    
+
+    void Start () {
+        // Static, so it must be zeroed here or the old score carries into the reloaded scene.
+        scoreCounter = 0f;
+
+	}
+    void Update () {
+
+        if (!playerDeath.isPlayerDead)
+        {
+
+
+            if (!movingBall.moveLeft && !movingBall.moveRight) // Only Add Score if player makes movement
+            {
+
+            }
+            else
+            {
+                // Added per frame, not per second: at 60 fps, 0.3 adds 18 a second.
+                scoreCounter += howMuchToAdd;
+
+            }
+
+
+            totalScore = theWordScore + scoreCounter.ToString("F0");
+            gameObject.GetComponent<Text>().text = totalScore;
+
+
+                if (musclePickup.isMusclePickedUp)//Boost score
+                {
+                    howMuchToAdd = 1f;
+                }
+                else
+                {
+                    howMuchToAdd = 0.3f;
+                }
+            
+
+        }
+	}
+
+  
+
+}

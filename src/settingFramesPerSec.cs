@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class settingFramesPerSec : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+
+        // Asks for up to 600 fps. Score is added per frame, so this changes how fast it grows.
+        Application.targetFrameRate = 600;
+
+    }
+
+    // Update is called once per frame
+    void Update () {
+		
+	}
+}

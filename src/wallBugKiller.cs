@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class wallBugKiller : MonoBehaviour
+{
+    void OnTriggerStay(Collider other)
+    {
+        if(other.gameObject.tag == "Player")
+        {
+            // Touching the right wall forces the ball to move left.
+            movingBall.num = 1;
+            movingBall.moveRight = false;
+            movingBall.moveLeft = true;
+        }
+    }
+
+}
