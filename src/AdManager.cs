@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class AdManager : MonoBehaviour
+{
+
+    public void showAd()
+    {
+        Advertisement.Show();
+    }
+}
