@@ -14,7 +14,6 @@ for (string line; (line = Console.ReadLine()) != null;)
 {
     var words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
     var arg = words.Length > 1 ? words[1] : "";
-    var menus = Object.FindObjectsOfType<PauseMenu>();
     switch (words.Length > 0 ? words[0] : "")
     {
         case "tap":
@@ -31,7 +30,7 @@ for (string line; (line = Console.ReadLine()) != null;)
         case "touch" when arg != "":
             if (!Scenes.Touch(arg)) Console.WriteLine($"nothing named {arg} to touch");
             break;
-        case "restart" when menus.Length > 0:
+        case "restart" when Object.FindObjectsOfType<PauseMenu>() is { Length: > 0 } menus:
             menus[0].Restart();
             Engine.Frame();
             break;
