@@ -29,8 +29,8 @@ public class ScoreCounter : MonoBehaviour {
             }
             else
             {
-                // Added per frame, not per second: at 60 fps, 0.3 adds 18 a second.
-                scoreCounter += howMuchToAdd;
+                // howMuchToAdd is per 1/60 s, so 0.3 adds 18 a second at any frame rate.
+                scoreCounter += howMuchToAdd * 60f * Time.deltaTime;
 
             }
 

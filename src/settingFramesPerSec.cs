@@ -4,7 +4,7 @@ public class settingFramesPerSec : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        // Asks for up to 600 fps. Score is added per frame, so this changes how fast it grows.
+        // Asks for up to 600 fps.
         Application.targetFrameRate = 600;
 
     }

@@ -33,6 +33,13 @@ public class GameTests
         Engine.Frame();
     }
 
+    static float Second()
+    {
+        var before = ScoreCounter.scoreCounter;
+        Engine.Run(1f);
+        return ScoreCounter.scoreCounter - before;
+    }
+
     static void Restart()
     {
         Find<PauseMenu>("Pause Menu").Restart();
@@ -108,31 +115,32 @@ public class GameTests
     }
 
     [Fact]
-    public void ScoreGrowsEachFrameWhileMovingUntilDeath()
+    public void ScoreGrowsWhileMovingUntilDeath()
     {
         StartGame();
         Engine.Run(0.5f);
         Assert.Equal("Score: 0", Find<Text>("Score").text);
-        float Frame() { var before = ScoreCounter.scoreCounter; Engine.Frame(); return ScoreCounter.scoreCounter - before; }
         Tap();
-        Assert.Equal(0.3f, Frame(), 3);
+        Assert.Equal(18f, Second(), 0);
         Scenes.Touch("Muscle");
-        Frame();
-        Assert.Equal(1f, Frame(), 3);
+        Engine.Frame();
+        Assert.Equal(60f, Second(), 0);
         Engine.Run(5f);
         Scenes.Touch("Block");
-        Assert.Equal(0f, Frame());
+        Assert.Equal(0f, Second());
         Assert.Equal("Score: " + ScoreCounter.scoreCounter.ToString("F0"), Find<Text>("Score").text);
     }
 
     [Fact]
-    public void ASecondOfPlayIs600Frames()
+    public void At600FpsTheScoreGrowsAsAt60()
     {
         StartGame();
         Tap();
-        var before = ScoreCounter.scoreCounter;
-        Engine.Run(1f);
-        Assert.Equal(600 * 0.3f, ScoreCounter.scoreCounter - before, 0);
+        Assert.Equal(1f / 600, Time.deltaTime);
+        Application.targetFrameRate = 60;
+        Assert.Equal(18f, Second(), 0);
+        Application.targetFrameRate = 600;
+        Assert.Equal(18f, Second(), 0);
     }
 
     [Fact]
