@@ -114,8 +114,7 @@ public class PauseMenu : MonoBehaviour
        
         //Restart Game
         isPaused=false;
-       int z = SceneManager.GetActiveScene().buildIndex;
-        SceneManager.LoadScene(z);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
         // Statics are not reset by reloading the scene, so the countdown and death flag are set
         // back here.
         countDownText.timeLeft = 25f;
@@ -131,8 +130,7 @@ public class PauseMenu : MonoBehaviour
     void changeTipMessage()
     {
 
-        int w= Random.Range(0, Tips.Length);
-        HudTipTextBox.text = "Tip: " + Tips[w];
+        HudTipTextBox.text = "Tip: " + Tips[Random.Range(0, Tips.Length)];
 
     }
 
