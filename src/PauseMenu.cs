@@ -17,8 +17,8 @@ public class PauseMenu : MonoBehaviour
   
     float randomTimer;
     bool isTimerLess;
-    public static int i = 1;
-    public static int z;
+    public static int restartCount = 1;
+    public static int tipGate;
     //Tips to display
     public string[] Tips;
     public Text HudTipTextBox;
@@ -35,7 +35,7 @@ public class PauseMenu : MonoBehaviour
     
         GetRandomTime();
         s = 0;
-        z = -1;
+        tipGate = -1;
         changeTipMessage();
     }
     void Update()
@@ -64,19 +64,19 @@ public class PauseMenu : MonoBehaviour
 
         if (isPaused)
         {
-            // z is -1 whenever the game runs, so a new tip is picked once per pause instead of
+            // tipGate is -1 whenever the game runs, so a new tip is picked once per pause instead of
             // every frame; resuming sets it back to -1.
-            if (z < 0)
+            if (tipGate < 0)
             {
                 changeTipMessage();
-                z++;
+                tipGate++;
             }
             pauseMenuCanvas.SetActive(true);
         }
         else
         {
             pauseMenuCanvas.SetActive(false);
-            z = -1;
+            tipGate = -1;
         }
         //Timer for Ad's
         if(!playerDeath.isPlayerDead)
@@ -99,18 +99,18 @@ public class PauseMenu : MonoBehaviour
         int r = Random.Range(3, 6);
            
         //Show Ad
-        if (i >= r || isTimerLess)
+        if (restartCount >= r || isTimerLess)
         {
             ShowAd.showAd();
             if(!isTimerLess)
             {
-                i = 0;
+                restartCount = 0;
             }
             isTimerLess = false;
 
         }
-        // i is static, so the count survives the scene reload below.
-        i++;
+        // restartCount is static, so the count survives the scene reload below.
+        restartCount++;
        
         //Restart Game
         isPaused=false;
