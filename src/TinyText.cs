@@ -7,7 +7,7 @@ public class TinyText : MonoBehaviour {
     public static bool isCoinPickedUp;
     private float countDown;
     private Animator animation;
-    private float i;
+    private float playingAnim;
 
 	// Use this for initialization
 	void Start ()
@@ -15,7 +15,7 @@ public class TinyText : MonoBehaviour {
         tinySecs.enabled = false;
         isCoinPickedUp = false;
         countDown = 2;
-        i = 1;
+        playingAnim = 1;
         animation = GetComponent<Animator>();
 	}
 	
@@ -28,12 +28,12 @@ public class TinyText : MonoBehaviour {
         {
             tinySecs.enabled = true;
 
-            // i gates the animation so Play runs once per pickup, not every frame; it is reset to
-            // 1 when the countdown ends.
-            if (i <= 1)
+            // playingAnim gates the animation so Play runs once per pickup, not every frame; it is
+            // reset to 1 when the countdown ends.
+            if (playingAnim <= 1)
             {
                 animation.Play("TinySecsAnimation");
-                i++;
+                playingAnim++;
             }
         }
         if (isCoinPickedUp == true)
@@ -47,7 +47,7 @@ public class TinyText : MonoBehaviour {
                 isCoinPickedUp = false;
                 tinySecs.enabled = false;
                 countDown = 2;
-                i = 1;
+                playingAnim = 1;
             }
         }
 	}
