@@ -7,7 +7,7 @@ public class WallBugKillerLeft : MonoBehaviour {
         if(other.gameObject.tag == "Player")
         {
             // Touching the left wall forces the ball to move right.
-            movingBall.num = 2;
+            movingBall.direction = 2;
             movingBall.moveLeft = false;
             movingBall.moveRight = true;
         }

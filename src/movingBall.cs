@@ -5,7 +5,7 @@ public class movingBall : MonoBehaviour
 
     public static bool moveLeft;
     public static bool moveRight;
-    public static int num;//1 moves left, 2 moves right, 0 before the first tap
+    public static int direction;//1 moves left, 2 moves right, 0 before the first tap
     public static float spinRate = 300f;//Degrees a second, read by spinngPlayer
     public float speed = 10f;
     public float secondsToAdd = 5f;//Seconds a time token adds to the countdown
@@ -13,7 +13,7 @@ public class movingBall : MonoBehaviour
     void Start()
     {
         // Statics outlive a scene reload, so the ball waits for the first tap again.
-        num = 0;
+        direction = 0;
         moveLeft = false;
         moveRight = false;
     }
@@ -23,10 +23,10 @@ public class movingBall : MonoBehaviour
         // The first tap sets the ball going left, each later one reverses it.
         if (Input.GetMouseButtonDown(0))
         {
-            num = num == 1 ? 2 : 1;
+            direction = direction == 1 ? 2 : 1;
         }
-        moveLeft = num == 1;
-        moveRight = num == 2;
+        moveLeft = direction == 1;
+        moveRight = direction == 2;
 
         if (moveLeft)
         {

@@ -7,7 +7,7 @@ public class wallBugKiller : MonoBehaviour
         if(other.gameObject.tag == "Player")
         {
             // Touching the right wall forces the ball to move left.
-            movingBall.num = 1;
+            movingBall.direction = 1;
             movingBall.moveRight = false;
             movingBall.moveLeft = true;
         }

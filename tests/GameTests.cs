@@ -93,10 +93,10 @@ public class GameTests
         Tap();
         Assert.True(Scenes.Touch("Left Wall"));
         Engine.Frame();
-        Assert.True(movingBall.moveRight && movingBall.num == 2);
+        Assert.True(movingBall.moveRight && movingBall.direction == 2);
         Scenes.Touch("Right Wall");
         Engine.Frame();
-        Assert.True(movingBall.moveLeft && movingBall.num == 1);
+        Assert.True(movingBall.moveLeft && movingBall.direction == 1);
     }
 
     [Fact]
