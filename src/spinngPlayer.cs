@@ -7,7 +7,7 @@ public class spinngPlayer : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        spinSpeed = 300f;
+        spinSpeed = movingBall.spinRate;
 
     }
 
